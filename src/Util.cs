@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+
+namespace NORVARIX
+{
+	internal static class Util
+	{
+		[DllImport("user32.dll", EntryPoint = "ShowWindowAsync")]
+		public static extern bool ShowWindowAsync(IntPtr hWnd, int nCmdShow);
+
+		public static TopSolid.Application GetTopSolidApplication(XSettings inSettings)
+		{
+			TopSolid.Application result = null;
+			// A new instance is started only when no process name begins with "top6".
+			bool flag = !Enumerable.ToList(System.Diagnostics.Process.GetProcesses()).Exists(new Predicate<System.Diagnostics.Process>(delegate(System.Diagnostics.Process x)
+			{
+				bool result2;
+				if (x.ProcessName.StartsWith("top6"))
+				{
+					result2 = true;
+				}
+				else
+				{
+					result2 = false;
+				}
+				return result2;
+			}));
+			if (flag)
+			{
+				// The executable is bin\top plus TOPVERSION without its first character, under
+				// TOPHOME.
+				System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo
+				{
+					FileName = Path.Combine(inSettings.TOPHOME, "bin", "top" + inSettings.TOPVERSION.Substring(1) + ".exe"),
+					Arguments = "-s \"$TOPHOME/l/l/resetlip\"",
+					CreateNoWindow = true
+				};
+				System.Diagnostics.Process.Start(startInfo);
+				System.Threading.Thread.Sleep(1000);
+			}
+			System.Diagnostics.Process process = Enumerable.ToList(System.Diagnostics.Process.GetProcesses()).Find(delegate(System.Diagnostics.Process x)
+			{
+				bool result2;
+				if (x.ProcessName.StartsWith("top6"))
+				{
+					result2 = true;
+				}
+				else
+				{
+					result2 = false;
+				}
+				return result2;
+			});
+			int memoProcessId = process.Id;
+			// Activation may leave an extra top6 process beside the remembered one. Each pass
+			// kills such an extra and activates again, for up to 15 passes of one to two seconds
+			// each.
+			for (int i = 0; i < 15; i++)
+			{
+				result = (TopSolid.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("96DAB3E1-B2C2-4F2A-A175-91AA0275A714")));
+				System.Threading.Thread.Sleep(1000);
+				bool flag2 = !Enumerable.Any(Enumerable.ToList(System.Diagnostics.Process.GetProcesses()), (System.Diagnostics.Process x) => x.Id == memoProcessId);
+				if (flag2)
+				{
+					// Once the remembered process has exited, -1 matches no process id, so every
+					// top6 process counts as extra.
+					memoProcessId = -1;
+				}
+				System.Diagnostics.Process process2 = Enumerable.ToList(System.Diagnostics.Process.GetProcesses()).Find(delegate(System.Diagnostics.Process x)
+				{
+					int result2;
+					if (!x.ProcessName.StartsWith("top6"))
+					{
+						result2 = 0;
+					}
+					else
+					{
+						result2 = ((x.Id != memoProcessId) ? 1 : 0);
+					}
+					return result2 != 0;
+				});
+				bool flag3 = process2 == null;
+				if (flag3)
+				{
+					break;
+				}
+				process2.Kill();
+				System.Threading.Thread.Sleep(1000);
+			}
+			return result;
+		}
+
+		public static void Log(string inText)
+		{
+			// All calls share one file in the temp folder, and each call opens it, appends one
+			// line and closes it.
+			string filename = Path.Combine(Path.GetTempPath(), "NORVARIX.log");
+			File.AppendAllText(filename, $"{DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss ffff")} - {inText}\r\n");
+		}
+
+		public static int SW_SHOWNORMAL = 1;
+
+		public static int SW_SHOWMINIMIZED = 2;
+
+		public static int SW_SHOWMAXIMIZED = 3;
+	}
+}
