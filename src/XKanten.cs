@@ -32,8 +32,7 @@ namespace NORVARIX {
 			if (!String.IsNullOrEmpty(m_Settings.edge_laminate_cfg))
 				TopZwoo = m_Settings.edge_laminate_cfg;
 
-			// If the configuration file is missing, both lists stay empty and m_KantenHoehen_xml
-			// stays empty. save then has no XML path to write to.
+			// If the configuration file is missing, both lists stay empty.
 			if (System.IO.File.Exists(TopZwoo)){
 				using (System.IO.StreamReader r = new System.IO.StreamReader(TopZwoo, System.Text.Encoding.Default)){
 					String sLine = r.ReadLine();
@@ -48,6 +47,7 @@ namespace NORVARIX {
 						sLine = r.ReadLine();
 					}
 				}
+			}
 
 				// The heights file lives at TOPGROUP\TOPVERSION\KantenHoehen.xml.
 				m_KantenHoehen_xml = System.IO.Path.Combine (m_Settings.TOPGROUP, m_Settings.TOPVERSION, "KantenHoehen.xml");
@@ -73,7 +73,6 @@ namespace NORVARIX {
 					// missing-directory error.
 					System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(m_KantenHoehen_xml));
 				}
-			}
 
 
 		}

@@ -30,8 +30,11 @@ namespace NORVARIX {
 				System.Text.RegularExpressions.Regex rx = new System.Text.RegularExpressions.Regex(@"(?<=TYPE\t)\d$", System.Text.RegularExpressions.RegexOptions.Multiline);
 				String secString = String.Empty;
 				using (System.IO.StreamReader r = new System.IO.StreamReader(m_Settings.top_stocks_def, System.Text.Encoding.Default)){
-					String sLine = r.ReadLine();
-					while (sLine != null){
+					String sLine;
+					// The end of the file, where sLine is null, closes the last section as an
+					// empty line does.
+					do {
+						sLine = r.ReadLine();
 						if (String.IsNullOrEmpty(sLine)) {
 							if (!String.IsNullOrEmpty(secString)) {
 								if (rx.Match(secString).Value == "3"){
@@ -47,10 +50,7 @@ namespace NORVARIX {
 							if (!String.IsNullOrEmpty(secString)) secString += "\n";
 							secString += sLine;
 						}
-						// If the file does not end with a blank line, the last section is never
-						// added and is lost on the next save.
-						sLine = r.ReadLine();
-					}
+					} while (sLine != null);
 				}
 			}
 		}		

@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
 using System.Runtime.InteropServices;
 
 
@@ -59,8 +63,28 @@ namespace NORVARIX
             ioTextures = new XTextures();
         }
 
+        /// <summary>
+        /// From v617 on XKanten and XBelaege keep edges and laminates in Edge-Laminate.cfg. This
+        /// writes them into topzwoo.cfg as well: its other lines stay in order, and its edge and
+        /// laminate lines are replaced by those of Edge-Laminate.cfg, after them. Before v617
+        /// they already live in topzwoo.cfg and nothing changes.
+        /// </summary>
         public void SchreibeKantenUndBelaegeInTopZWoo()
         {
+            XSettings settings = new XSettings();
+            if (String.IsNullOrEmpty(settings.edge_laminate_cfg))
+                return;
+            List<String> lines = new List<String>();
+            if (File.Exists(settings.topzwoo_cfg))
+                lines.AddRange(File.ReadAllLines(settings.topzwoo_cfg, Encoding.Default).Where(x => !IsKanteOderBelag(x)));
+            if (File.Exists(settings.edge_laminate_cfg))
+                lines.AddRange(File.ReadAllLines(settings.edge_laminate_cfg, Encoding.Default).Where(IsKanteOderBelag));
+            File.WriteAllLines(settings.topzwoo_cfg, lines, Encoding.Default);
+        }
+
+        private static bool IsKanteOderBelag(String inLine)
+        {
+            return inLine.StartsWith("ZWOO_EDGE_ASSOC") || inLine.StartsWith("ZWOO_LAMINATE_ASSOC");
         }
 
         public void get_KantenBibliotheksName(ref string ioName)

@@ -34,10 +34,11 @@ namespace NORVARIX
                 // that characters round-trip.
                 using (StreamReader file = new StreamReader(m_Settings.top_stocks_def, Encoding.Default))
                 {
-                    // A section is closed only by an empty line. A final section with no blank
-                    // line after it is never added, so save drops it.
-                    while((line = file.ReadLine()) != null)
+                    // A section is closed by an empty line, or by the end of the file, where
+                    // line is null.
+                    do
                     {
+                        line = file.ReadLine();
                         if (string.IsNullOrEmpty(line))
                         {
                             if (!string.IsNullOrEmpty(section))
@@ -58,7 +59,7 @@ namespace NORVARIX
                                 section += '\n';
                             section += line;
                         }
-                    }
+                    } while (line != null);
                 }
             }
         }

@@ -91,6 +91,15 @@ namespace TopSolid
     }
 
     /// <summary>
+    /// The coclass interface of the application, with IApplication's Guid: callers cast the
+    /// instance made from the class id to it.
+    /// </summary>
+    [ComImport, CompilerGenerated, Guid("A90F96CE-7957-42A0-9663-12A142ECCFF0"), CoClass(typeof(object)), TypeIdentifier]
+    public interface Application : IApplication
+    {
+    }
+
+    /// <summary>
     /// All outputs come back as variants; each list is expected to line up by position with the
     /// others, one entry per BOM line.
     /// </summary>
@@ -105,6 +114,15 @@ namespace TopSolid
         void GetAllStructureWithEltIds([MarshalAs(UnmanagedType.Struct)] out object ElementIdsList, [MarshalAs(UnmanagedType.Struct)] out object LevelList, [MarshalAs(UnmanagedType.Struct)] out object DesignationList, [MarshalAs(UnmanagedType.Struct)] out object ReferenceList, [MarshalAs(UnmanagedType.Struct)] out object ElementCountList, [MarshalAs(UnmanagedType.Struct)] out object PropertiesList);
         [DispId(8), MethodImpl(MethodImplOptions.InternalCall)]
         void GetAllElementIds([MarshalAs(UnmanagedType.Struct)] out object ElementIdsList, [MarshalAs(UnmanagedType.Struct)] out object LevelList, [MarshalAs(UnmanagedType.Struct)] out object BomLineList);
+    }
+
+    /// <summary>
+    /// The coclass interface of a bill of materials, with IBOM's Guid, as ITopDocument.GetBOM2
+    /// returns it.
+    /// </summary>
+    [ComImport, CompilerGenerated, Guid("C771C694-D54E-4170-9FD5-A9E6F2722DE5"), CoClass(typeof(object)), TypeIdentifier]
+    public interface BOM : IBOM
+    {
     }
 
     [ComImport, Guid("57B4DAAF-EE50-4AB3-BAB5-86E02D8977D1"), DefaultMember("Item"), TypeIdentifier]
@@ -164,6 +182,13 @@ namespace TopSolid
             [return: MarshalAs(UnmanagedType.Interface)]
             get;
         }
+
+        [DispId(1)]
+        int Count
+        {
+            [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
+            get;
+        }
     }
 
     [ComImport, Guid("50E7A8E1-34BC-4B7A-A2CB-EB2241E04A70"), TypeIdentifier]
@@ -207,5 +232,20 @@ namespace TopSolid
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x39)]
         [return: MarshalAs(UnmanagedType.Interface)]
         BOM GetBOM2([In, MarshalAs(UnmanagedType.Interface)] IElement Element, [MarshalAs(UnmanagedType.BStr), In] string BOMPath, [In] bool GroupElt = false, [In] bool GetFirstElt = false);
+    }
+
+    /// <summary>
+    /// A set element, such as a document's $SET_USERINFO: an IElement of the document cast to
+    /// Set, whose Elements are the elements the set holds. Only what callers use is declared.
+    /// </summary>
+    [ComImport, Guid("D917D74D-9FBF-4C8A-9554-8AD7D5D31EC6"), TypeIdentifier]
+    public interface Set
+    {
+        IElements Elements
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
     }
 }
