@@ -49,30 +49,30 @@ namespace NORVARIX {
 				}
 			}
 
-				// The heights file lives at TOPGROUP\TOPVERSION\KantenHoehen.xml.
-				m_KantenHoehen_xml = System.IO.Path.Combine (m_Settings.TOPGROUP, m_Settings.TOPVERSION, "KantenHoehen.xml");
-				if (System.IO.File.Exists(m_KantenHoehen_xml)){
-					XmlDocument doc = new XmlDocument();
-					doc.Load(m_KantenHoehen_xml);
-					foreach (XKante k in m_ListB){
-						String KanteKodifizierung = "";
-						k.get_Kodifizierung(ref KanteKodifizierung);
-						// Each edge scans every KantenHoehe node, so loading costs edges × nodes.
-						// A node whose Kante_Kodifizierung matches no edge is not kept, and save
-						// drops it.
-						foreach (XmlNode kh in doc.SelectNodes("/KantenHoehen/KantenHoehe")){
-							XmlNode kk = kh.SelectSingleNode("Kante_Kodifizierung");
-							// The match is exact and case-sensitive. Several nodes with the same
-							// code all attach to that edge.
-							if (kk != null && kk.InnerText == KanteKodifizierung)
-								k.ListKantenHoehen .Add (new XKantenHoehe (kh));
-						}
+			// The heights file lives at TOPGROUP\TOPVERSION\KantenHoehen.xml.
+			m_KantenHoehen_xml = System.IO.Path.Combine (m_Settings.TOPGROUP, m_Settings.TOPVERSION, "KantenHoehen.xml");
+			if (System.IO.File.Exists(m_KantenHoehen_xml)){
+				XmlDocument doc = new XmlDocument();
+				doc.Load(m_KantenHoehen_xml);
+				foreach (XKante k in m_ListB){
+					String KanteKodifizierung = "";
+					k.get_Kodifizierung(ref KanteKodifizierung);
+					// Each edge scans every KantenHoehe node, so loading costs edges × nodes.
+					// A node whose Kante_Kodifizierung matches no edge is not kept, and save
+					// drops it.
+					foreach (XmlNode kh in doc.SelectNodes("/KantenHoehen/KantenHoehe")){
+						XmlNode kk = kh.SelectSingleNode("Kante_Kodifizierung");
+						// The match is exact and case-sensitive. Several nodes with the same
+						// code all attach to that edge.
+						if (kk != null && kk.InnerText == KanteKodifizierung)
+							k.ListKantenHoehen .Add (new XKantenHoehe (kh));
 					}
-				}else{
-					// The folder is created here so that save can create the XML file without a
-					// missing-directory error.
-					System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(m_KantenHoehen_xml));
 				}
+			}else{
+				// The folder is created here so that save can create the XML file without a
+				// missing-directory error.
+				System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(m_KantenHoehen_xml));
+			}
 
 
 		}
