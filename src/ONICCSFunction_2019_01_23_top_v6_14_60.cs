@@ -39,9 +39,11 @@ namespace NORVARIX
         public void ShowTemplatesWindow(ref string path)
         {
             TopTplBrowser browser = new TopTplBrowser();
-            browser.ShowDialog();
-            // If the dialog is closed without a choice, this gets whatever SelectedItem holds.
+            DialogResult result = browser.ShowDialog();
             path = browser.SelectedItem;
+            // Closed without a choice: path is "" and no document is added.
+            if (result != DialogResult.OK)
+                return;
 
             // Gets the TopSolid application through its COM class ID. Every method here does this
             // again rather than keeping an instance.
@@ -97,9 +99,8 @@ namespace NORVARIX
             else {
                 TopSolid.ITopDocument currentDoc = App.CurrentDocument;
 
-                // If the document has no $SET_USERINFO set, n stays 0, so not even the eight fixed
-                // variables are offered.
-                n = 0;
+                // Without a $SET_USERINFO set, only the eight fixed variables are offered.
+                n = 8;
                 if (currentDoc.SearchElementByName("$SET_USERINFO") != null)  {
                     TopSolid.Set Set = (TopSolid.Set)currentDoc.Elements["$SET_USERINFO"];
                     // The eight fixed names come first, then one entry per element of the user

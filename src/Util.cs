@@ -64,9 +64,10 @@ namespace NORVARIX
 				bool flag2 = !Enumerable.Any(Enumerable.ToList(System.Diagnostics.Process.GetProcesses()), (System.Diagnostics.Process x) => x.Id == memoProcessId);
 				if (flag2)
 				{
-					// Once the remembered process has exited, -1 matches no process id, so every
-					// top6 process counts as extra.
-					memoProcessId = -1;
+					// Once the remembered process has exited, the top6 process that activation left
+					// running is remembered instead, so that it is not killed as an extra.
+					process = Enumerable.ToList(System.Diagnostics.Process.GetProcesses()).Find((System.Diagnostics.Process x) => x.ProcessName.StartsWith("top6"));
+					memoProcessId = (process == null) ? -1 : process.Id;
 				}
 				System.Diagnostics.Process process2 = Enumerable.ToList(System.Diagnostics.Process.GetProcesses()).Find(delegate(System.Diagnostics.Process x)
 				{

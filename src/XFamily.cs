@@ -251,9 +251,8 @@ namespace NORVARIX
         /// </summary>
         private string GenerateRandomString()
         {
-            // A new time-seeded Random per call can repeat the same suffix for calls made in quick
-            // succession.
-            Random random = new Random();
+            // Seeded from a new Guid, so that calls in quick succession get different suffixes.
+            Random random = new Random(Guid.NewGuid().GetHashCode());
             char[] hexDigits = "0123456789ABCDEF".ToCharArray();
             StringBuilder sb = new StringBuilder();
             do

@@ -345,9 +345,7 @@ namespace NORVARIX
                 inXmlWriter.WriteElementString("UserMat", "1");
                 inXmlWriter.WriteElementString("GrainOrientation", grain ? "1" : "0");
                 inXmlWriter.WriteElementString("Obsolete", obsolete ? "1" : "0");
-                // "0.##" rounds to two decimals, so 7.856 is saved as 7.86 and finer precision is
-                // lost on each save.
-                inXmlWriter.WriteElementString("Density", density.ToString("0.##", CultureInfo.InvariantCulture));
+                inXmlWriter.WriteElementString("Density", density.ToString("0.####", CultureInfo.InvariantCulture));
                 inXmlWriter.WriteElementString("DensityTol", "0");
                 inXmlWriter.WriteElementString("YoungModulus", "0");
                 inXmlWriter.WriteElementString("PoissonRatio", "0");
@@ -382,8 +380,8 @@ namespace NORVARIX
                 inXmlWriter.WriteElementString("ReceiveShadow", "1");
                 inXmlWriter.WriteElementString("CastShadow", "1");
                 inXmlWriter.WriteElementString("TextParam", "4");
-                inXmlWriter.WriteElementString("TexParamPosUScl", scl_u.ToString("0.##", CultureInfo.InvariantCulture));
-                inXmlWriter.WriteElementString("TexParamPosVScl", scl_v.ToString("0.##", CultureInfo.InvariantCulture));
+                inXmlWriter.WriteElementString("TexParamPosUScl", scl_u.ToString("0.####", CultureInfo.InvariantCulture));
+                inXmlWriter.WriteElementString("TexParamPosVScl", scl_v.ToString("0.####", CultureInfo.InvariantCulture));
                 inXmlWriter.WriteElementString("TextParamPosRot", tRot.ToString("0.##", CultureInfo.InvariantCulture));
                 inXmlWriter.WriteElementString("BumpTexture", "NONE");
                 inXmlWriter.WriteElementString("BumpTextParam", "4");
@@ -404,12 +402,11 @@ namespace NORVARIX
 
         /// <summary>
         /// Always returns 9 characters, because the loop stops only once the length exceeds 8. A
-        /// new Random is seeded from the clock, so calls made in quick succession can return the
-        /// same string.
+        /// new Random is seeded from a new Guid, so calls made in quick succession differ.
         /// </summary>
         private string GenerateRandomString()
         {
-            Random rnd = new Random();
+            Random rnd = new Random(Guid.NewGuid().GetHashCode());
             char[] chars = "0123456789ABCDEF".ToCharArray();
             StringBuilder builder = new StringBuilder();
             do

@@ -169,6 +169,7 @@ namespace NORVARIX
             if (String.IsNullOrEmpty(s)) s = System.Environment.GetEnvironmentVariable("NORVARIX_TOPSOLID_VERSION", EnvironmentVariableTarget.User);
             if (!String.IsNullOrEmpty(s))
             {
+                lregistrys.ForEach(k => k?.Close());
                 lregistrys = new List<RegistryKey>();
                 lregistrys.Add(Registry.CurrentUser.OpenSubKey(@"Software\Missler Software\TopSolid by Missler Software\" + s + @"\Environment"));
                 lregistrys.Add(Registry.LocalMachine.OpenSubKey(@"Software\Missler Software\TopSolid by Missler Software\" + s + @"\Environment"));
@@ -193,17 +194,20 @@ namespace NORVARIX
                         m_TOPLANG = lregistry.GetValue("TOPLANG", "").ToString().TrimEnd(IO.Path.DirectorySeparatorChar);
                         m_TOPWORK = lregistry.GetValue("TOPWORK", "").ToString().TrimEnd(IO.Path.DirectorySeparatorChar);
                         // Takes the last four characters of TOPHOME, e.g. "C:\Apps\v617" gives
-                        // "v617". If no key matched, TOPHOME is empty and Substring throws here.
+                        // "v617".
                         m_TOPVERSION = m_TOPHOME.Substring(m_TOPHOME.Length - 4);
                         break;
                     }
                 }
             }
+            lregistrys.ForEach(k => k?.Close());
 
             IO.File.AppendAllText(IO.Path.Combine(IO.Path.GetTempPath(), "NORVARIX.log"), "TOPHOME=" + m_TOPHOME + "\r\n");
             IO.File.AppendAllText(IO.Path.Combine(IO.Path.GetTempPath(), "NORVARIX.log"), "TOPGROUP=" + m_TOPGROUP + "\r\n");
             IO.File.AppendAllText(IO.Path.Combine(IO.Path.GetTempPath(), "NORVARIX.log"), "TOPCONFIG=" + m_TOPCONFIG + "\r\n");
             IO.File.AppendAllText(IO.Path.Combine(IO.Path.GetTempPath(), "NORVARIX.log"), "TOPVERSION=" + m_TOPVERSION + "\r\n");
+            // No usable key: there is no environment, so every catalogue path stays empty.
+            if (String.IsNullOrEmpty(m_TOPVERSION)) return;
 
             m_top_cod = IO.Path.Combine(m_TOPGROUP, "top.cod");
             // Group folder first, then config folder. If neither has the file, the config path is

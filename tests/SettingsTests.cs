@@ -52,8 +52,11 @@ namespace NORVARIX.Tests
             Environment.SetEnvironmentVariable("NORVARIX_TOPSOLID_VERSION", "v617");
             Assert.Equal("v617", new XSettings().TOPVERSION);
 
+            // No usable key: no environment, and no catalogue path.
             Environment.SetEnvironmentVariable("NORVARIX_TOPSOLID_VERSION", "v626");
-            Assert.ThrowsAny<Exception>(() => new XSettings());
+            XSettings none = new XSettings();
+            Assert.Equal("", none.TOPVERSION);
+            Assert.Equal("", none.topmaterials_xml);
         }
 
         [Fact]
