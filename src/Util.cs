@@ -14,20 +14,8 @@ namespace NORVARIX
 		{
 			TopSolid.Application result = null;
 			// A new instance is started only when no process name begins with "top6".
-			bool flag = !Enumerable.ToList(System.Diagnostics.Process.GetProcesses()).Exists(new Predicate<System.Diagnostics.Process>(delegate(System.Diagnostics.Process x)
-			{
-				bool result2;
-				if (x.ProcessName.StartsWith("top6"))
-				{
-					result2 = true;
-				}
-				else
-				{
-					result2 = false;
-				}
-				return result2;
-			}));
-			if (flag)
+			bool noTopProcessRunning = !System.Diagnostics.Process.GetProcesses().ToList().Exists(x => x.ProcessName.StartsWith("top6"));
+			if (noTopProcessRunning)
 			{
 				// The executable is bin\top plus TOPVERSION without its first character, under
 				// TOPHOME.
@@ -40,19 +28,7 @@ namespace NORVARIX
 				System.Diagnostics.Process.Start(startInfo);
 				System.Threading.Thread.Sleep(1000);
 			}
-			System.Diagnostics.Process process = Enumerable.ToList(System.Diagnostics.Process.GetProcesses()).Find(delegate(System.Diagnostics.Process x)
-			{
-				bool result2;
-				if (x.ProcessName.StartsWith("top6"))
-				{
-					result2 = true;
-				}
-				else
-				{
-					result2 = false;
-				}
-				return result2;
-			});
+			System.Diagnostics.Process process = System.Diagnostics.Process.GetProcesses().ToList().Find(x => x.ProcessName.StartsWith("top6"));
 			int memoProcessId = process.Id;
 			// Activation may leave an extra top6 process beside the remembered one. Each pass
 			// kills such an extra and activates again, for up to 15 passes of one to two seconds
@@ -61,33 +37,20 @@ namespace NORVARIX
 			{
 				result = (TopSolid.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("96DAB3E1-B2C2-4F2A-A175-91AA0275A714")));
 				System.Threading.Thread.Sleep(1000);
-				bool flag2 = !Enumerable.Any(Enumerable.ToList(System.Diagnostics.Process.GetProcesses()), (System.Diagnostics.Process x) => x.Id == memoProcessId);
-				if (flag2)
+				bool memoProcessExited = !System.Diagnostics.Process.GetProcesses().Any(x => x.Id == memoProcessId);
+				if (memoProcessExited)
 				{
 					// Once the remembered process has exited, the top6 process that activation left
 					// running is remembered instead, so that it is not killed as an extra.
-					process = Enumerable.ToList(System.Diagnostics.Process.GetProcesses()).Find((System.Diagnostics.Process x) => x.ProcessName.StartsWith("top6"));
+					process = System.Diagnostics.Process.GetProcesses().ToList().Find(x => x.ProcessName.StartsWith("top6"));
 					memoProcessId = (process == null) ? -1 : process.Id;
 				}
-				System.Diagnostics.Process process2 = Enumerable.ToList(System.Diagnostics.Process.GetProcesses()).Find(delegate(System.Diagnostics.Process x)
-				{
-					int result2;
-					if (!x.ProcessName.StartsWith("top6"))
-					{
-						result2 = 0;
-					}
-					else
-					{
-						result2 = ((x.Id != memoProcessId) ? 1 : 0);
-					}
-					return result2 != 0;
-				});
-				bool flag3 = process2 == null;
-				if (flag3)
+				System.Diagnostics.Process extraProcess = System.Diagnostics.Process.GetProcesses().ToList().Find(x => x.ProcessName.StartsWith("top6") && x.Id != memoProcessId);
+				if (extraProcess == null)
 				{
 					break;
 				}
-				process2.Kill();
+				extraProcess.Kill();
 				System.Threading.Thread.Sleep(1000);
 			}
 			return result;
