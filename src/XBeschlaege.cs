@@ -22,44 +22,44 @@ namespace NORVARIX
 			this.m_ListB = new List<XBeschlag>();
 			if (File.Exists(m_Settings.top_stocks_def))
 			{
-				string text = string.Empty;
+				string section = string.Empty;
 				using (StreamReader streamReader = new StreamReader(m_Settings.top_stocks_def, Encoding.Default))
 				{
-					string text2 = streamReader.ReadLine();
-					while (text2 != null)
+					string line = streamReader.ReadLine();
+					while (line != null)
 					{
-						if (string.IsNullOrEmpty(text2))
+						if (string.IsNullOrEmpty(line))
 						{
-							if (!string.IsNullOrEmpty(text))
+							if (!string.IsNullOrEmpty(section))
 							{
 								// A section counts as a fitting only when a line ends in "TYPE", a
 								// tab and the single digit 0; a section without such a line, or
 								// with a multi-digit type, stays raw text.
-								if (new Regex("(?<=TYPE\\t)\\d$", RegexOptions.Multiline).Match(text).Value == "0")
-									this.m_ListB.Add(new XBeschlag(text));
+								if (new Regex("(?<=TYPE\\t)\\d$", RegexOptions.Multiline).Match(section).Value == "0")
+									this.m_ListB.Add(new XBeschlag(section));
 								else
-									this.m_ListA.Add(text);
-								text = string.Empty;
+									this.m_ListA.Add(section);
+								section = string.Empty;
 							}
 						}
 						else
 						{
 							// Lines of a section are rejoined with "\n" regardless of the file's
 							// original line endings.
-							if (!string.IsNullOrEmpty(text))
-								text += "\n";
-							text += text2;
+							if (!string.IsNullOrEmpty(section))
+								section += "\n";
+							section += line;
 						}
-						text2 = streamReader.ReadLine();
+						line = streamReader.ReadLine();
 					}
 					// The last section has no trailing blank line, so it is classified here;
 					// without this it would be dropped.
-					if (!string.IsNullOrEmpty(text))
+					if (!string.IsNullOrEmpty(section))
 					{
-						if (new Regex("(?<=TYPE\\t)\\d$", RegexOptions.Multiline).Match(text).Value == "0")
-							this.m_ListB.Add(new XBeschlag(text));
+						if (new Regex("(?<=TYPE\\t)\\d$", RegexOptions.Multiline).Match(section).Value == "0")
+							this.m_ListB.Add(new XBeschlag(section));
 						else
-							this.m_ListA.Add(text);
+							this.m_ListA.Add(section);
 					}
 				}
 			}
@@ -78,17 +78,17 @@ namespace NORVARIX
 		
 		public void GetBeschlagByName(string inName, ref XBeschlag ioBeschlag)
 		{
-       		string text;
-       		int num;
+       		string artikelnummer;
+       		int type;
        		foreach (XBeschlag beschlag in this.m_ListB)
        		{
-			text = "";
-			num = -1;
-			beschlag.get_Artikelnummer(ref text);
-			beschlag.get_Type(ref num);
+			artikelnummer = "";
+			type = -1;
+			beschlag.get_Artikelnummer(ref artikelnummer);
+			beschlag.get_Type(ref type);
 			// Matching is case-sensitive and ordinal-culture by string.Compare; only type-0
 			// fittings match, and the first match wins.
-			if (string.Compare(inName, text) == 0 && num == 0)
+			if (string.Compare(inName, artikelnummer) == 0 && type == 0)
          		{
 				ioBeschlag = beschlag;
          			return;
@@ -126,15 +126,15 @@ namespace NORVARIX
 		
 		public void get_BeschlagExists(string inName, ref bool ioResult)
 		{			
-       		string text;
-       		int num;
+       		string artikelnummer;
+       		int type;
        		foreach (XBeschlag beschlag in this.m_ListB)
        		{
-			text = "";
-			num = -1;
-			beschlag.get_Artikelnummer(ref text);
-			beschlag.get_Type(ref num);
-			if (string.Compare(inName, text) == 0 && num == 0)
+			artikelnummer = "";
+			type = -1;
+			beschlag.get_Artikelnummer(ref artikelnummer);
+			beschlag.get_Type(ref type);
+			if (string.Compare(inName, artikelnummer) == 0 && type == 0)
          		{
 				ioResult = true;
          			return;
@@ -149,22 +149,10 @@ namespace NORVARIX
 			{
 				// Raw sections are written before all fittings, so a save reorders the file; the
 				// extra "\n" restores the blank separator line.
-				using (List<string>.Enumerator enumerator = this.m_ListA.GetEnumerator())
-				{
-					while (enumerator.MoveNext())
-					{
-						string current = enumerator.Current;
-						streamWriter.WriteLine(current + "\n");
-					}
-				}
-				using (List<XBeschlag>.Enumerator enumerator2 = this.m_ListB.GetEnumerator())
-				{
-					while (enumerator2.MoveNext())
-					{
-						XBeschlag current2 = enumerator2.Current;
-						streamWriter.WriteLine(current2.GetSection());
-					}
-				}
+				foreach (string section in this.m_ListA)
+					streamWriter.WriteLine(section + "\n");
+				foreach (XBeschlag beschlag in this.m_ListB)
+					streamWriter.WriteLine(beschlag.GetSection());
 			}
 		}
 	}
