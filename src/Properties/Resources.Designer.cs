@@ -23,8 +23,7 @@ namespace NORVARIX.Properties
 		{
 			get
 			{
-				bool flag = ReferenceEquals(resourceMan, null);
-				if (flag)
+				if (ReferenceEquals(resourceMan, null))
 				{
 					ResourceManager temp = new ResourceManager("NORVARIX.Properties.Resources", typeof(Resources).Assembly);
 					resourceMan = temp;
@@ -50,8 +49,8 @@ namespace NORVARIX.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("createcnc", resourceCulture);
-				return (byte[])@object;
+				object obj = ResourceManager.GetObject("createcnc", resourceCulture);
+				return (byte[])obj;
 			}
 		}
 
@@ -59,8 +58,8 @@ namespace NORVARIX.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("fixdoc", resourceCulture);
-				return (byte[])@object;
+				object obj = ResourceManager.GetObject("fixdoc", resourceCulture);
+				return (byte[])obj;
 			}
 		}
 
@@ -68,8 +67,8 @@ namespace NORVARIX.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("getoutline", resourceCulture);
-				return (byte[])@object;
+				object obj = ResourceManager.GetObject("getoutline", resourceCulture);
+				return (byte[])obj;
 			}
 		}
 
@@ -77,8 +76,8 @@ namespace NORVARIX.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("getuserprops", resourceCulture);
-				return (byte[])@object;
+				object obj = ResourceManager.GetObject("getuserprops", resourceCulture);
+				return (byte[])obj;
 			}
 		}
 
@@ -86,8 +85,8 @@ namespace NORVARIX.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("KanteGefast", resourceCulture);
-				return (byte[])@object;
+				object obj = ResourceManager.GetObject("KanteGefast", resourceCulture);
+				return (byte[])obj;
 			}
 		}
 
@@ -95,8 +94,8 @@ namespace NORVARIX.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("KanteGerade", resourceCulture);
-				return (byte[])@object;
+				object obj = ResourceManager.GetObject("KanteGerade", resourceCulture);
+				return (byte[])obj;
 			}
 		}
 
@@ -104,8 +103,8 @@ namespace NORVARIX.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("KanteGerundet", resourceCulture);
-				return (byte[])@object;
+				object obj = ResourceManager.GetObject("KanteGerundet", resourceCulture);
+				return (byte[])obj;
 			}
 		}
 
@@ -113,8 +112,8 @@ namespace NORVARIX.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("NORVARIX", resourceCulture);
-				return (byte[])@object;
+				object obj = ResourceManager.GetObject("NORVARIX", resourceCulture);
+				return (byte[])obj;
 			}
 		}
 
@@ -122,8 +121,8 @@ namespace NORVARIX.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("NORVARIX2", resourceCulture);
-				return (byte[])@object;
+				object obj = ResourceManager.GetObject("NORVARIX2", resourceCulture);
+				return (byte[])obj;
 			}
 		}
 
@@ -131,8 +130,8 @@ namespace NORVARIX.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("saveaspng", resourceCulture);
-				return (byte[])@object;
+				object obj = ResourceManager.GetObject("saveaspng", resourceCulture);
+				return (byte[])obj;
 			}
 		}
 		
@@ -140,8 +139,8 @@ namespace NORVARIX.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("zoomglobal", resourceCulture);
-				return (byte[])@object;
+				object obj = ResourceManager.GetObject("zoomglobal", resourceCulture);
+				return (byte[])obj;
 			}
 		}
 	}
