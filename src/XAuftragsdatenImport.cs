@@ -115,7 +115,7 @@ namespace NORVARIX
             // The index must be within the count from AvailableVariablesCount: 0 to 7 are fixed
             // names, 8 and up are user set elements.
             TopSolid.Application App = (TopSolid.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("96DAB3E1-B2C2-4F2A-A175-91AA0275A714")));
-            TopSolid.ITopDocument cDoc = (TopSolid.ITopDocument)App.CurrentDocument;
+            TopSolid.ITopDocument cDoc = App.CurrentDocument;
             ioProperty = "";
             switch (inIndex) {
                 case 0:
@@ -158,7 +158,7 @@ namespace NORVARIX
         public void AddImportValue(string inProperty, string inValue)
         {
             TopSolid.Application App = (TopSolid.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("96DAB3E1-B2C2-4F2A-A175-91AA0275A714")));
-            TopSolid.ITopDocument cDoc = (TopSolid.ITopDocument) App.CurrentDocument;
+            TopSolid.ITopDocument cDoc = App.CurrentDocument;
             // Writes the value into the current document property "$" + name. Example: "TITLE1"
             // becomes "$TITLE1".
             cDoc.SetProperty("$" + inProperty, inValue);
@@ -170,7 +170,7 @@ namespace NORVARIX
             TopSolid.Application App = (TopSolid.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("96DAB3E1-B2C2-4F2A-A175-91AA0275A714")));
 
 
-            TopSolid.ITopDocument cDoc = (TopSolid.ITopDocument)App.CurrentDocument;
+            TopSolid.ITopDocument cDoc = App.CurrentDocument;
             cDoc.SaveAs(m_CurrentPath,false);
         }
         // -----------------------------------------------------------------------

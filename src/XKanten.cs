@@ -83,7 +83,7 @@ namespace NORVARIX {
 		/// <summary>
 		/// Throws ArgumentOutOfRangeException for an index outside 0..Count-1.
 		/// </summary>
-		public void GetKanteByIndex(int inIndex, ref XKante ioKante) { ioKante = (XKante)m_ListB[inIndex]; }
+		public void GetKanteByIndex(int inIndex, ref XKante ioKante) { ioKante = m_ListB[inIndex]; }
 		/// <summary>
 		/// Uses an ordinal, case-sensitive comparison and returns the first match. If no code
 		/// matches, ioKante is set to null.

@@ -58,7 +58,7 @@ namespace NORVARIX {
 
 		#region -= Properties & Methoden =-
 		public	void MassivhoelzerCount(ref int n) { n = m_ListB.Count;	}
-		public void GetMassivholzByIndex(int inIndex, ref XMassivholz ioMassivholz)	{ ioMassivholz = (XMassivholz)m_ListB[inIndex]; }
+		public void GetMassivholzByIndex(int inIndex, ref XMassivholz ioMassivholz)	{ ioMassivholz = m_ListB[inIndex]; }
 		public void GetMassivholzByName(String inName, ref XMassivholz ioMassivholz) {
 			String s;
 			int t;
