@@ -58,15 +58,15 @@ namespace NORVARIX
             m_Artikelnummer = new Regex(@"(?<=REFERENCE\t).*$", RegexOptions.Multiline).Match(section).Value;
             m_Designation = new Regex(@"(?<=DESIGNATION\t).*$", RegexOptions.Multiline).Match(section).Value;
             Length = 0;
-            double lengthValue;
-            if(double.TryParse(new Regex(@"(?<=LENGTH\t).*$", RegexOptions.Multiline).Match(section).Value, NumberStyles.Any, CultureInfo.InvariantCulture, out lengthValue))
-                Length = lengthValue;
+            double parsedValue;
+            if(double.TryParse(new Regex(@"(?<=LENGTH\t).*$", RegexOptions.Multiline).Match(section).Value, NumberStyles.Any, CultureInfo.InvariantCulture, out parsedValue))
+                Length = parsedValue;
             Width = 0;
-            if (double.TryParse(new Regex(@"(?<=WIDTH\t).*$", RegexOptions.Multiline).Match(section).Value, NumberStyles.Any, CultureInfo.InvariantCulture, out lengthValue))
-                Width = lengthValue;
+            if (double.TryParse(new Regex(@"(?<=WIDTH\t).*$", RegexOptions.Multiline).Match(section).Value, NumberStyles.Any, CultureInfo.InvariantCulture, out parsedValue))
+                Width = parsedValue;
             Thickness = 0;
-            if (double.TryParse(new Regex(@"(?<=THICKNESS\t).*$", RegexOptions.Multiline).Match(section).Value, NumberStyles.Any, CultureInfo.InvariantCulture, out lengthValue))
-                Thickness = lengthValue;
+            if (double.TryParse(new Regex(@"(?<=THICKNESS\t).*$", RegexOptions.Multiline).Match(section).Value, NumberStyles.Any, CultureInfo.InvariantCulture, out parsedValue))
+                Thickness = parsedValue;
             m_MatterName = new Regex(@"(?<=MATTER\t).*$", RegexOptions.Multiline).Match(section).Value;
             m_CoatingName = new Regex(@"(?<=COATING\t).*$", RegexOptions.Multiline).Match(section).Value;
         }
