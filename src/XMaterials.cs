@@ -424,7 +424,7 @@ namespace NORVARIX
         /// </summary>
         private void SetTree(XFamily inFamily)
         {
-            System.Collections.ArrayList families = null; ;
+            System.Collections.ArrayList families = null;
             inFamily.get_Families(ref families);
             foreach(XFamily family in families)
             {

@@ -157,7 +157,7 @@ namespace NORVARIX
             List<RegistryKey> lregistrys = new List<RegistryKey>();
             // Versions are probed newest first (v626 down to v616), with the current user's key
             // before the machine key, so the first usable entry wins.
-            for (int vindex = 26; vindex >= 16; vindex += -1)
+            for (int vindex = 26; vindex >= 16; vindex--)
             {
                 lregistrys.Add(Registry.CurrentUser.OpenSubKey(@"Software\Missler Software\TopSolid by Missler Software\v6" + vindex.ToString() + @"\Environment"));
                 lregistrys.Add(Registry.LocalMachine.OpenSubKey(@"Software\Missler Software\TopSolid by Missler Software\v6" + vindex.ToString() + @"\Environment"));
@@ -237,8 +237,7 @@ namespace NORVARIX
             if (IO.File.Exists(m_topzwood_cfg))
             {
                 List<string> lines = IO.File.ReadAllLines(m_topzwood_cfg).ToList<string>();
-                int vindex = -1;
-                vindex = lines.FindIndex(x => x.StartsWith(@"ZMI_WOOD_MILL_MULTIMACH_SUBDIR"));
+                int vindex = lines.FindIndex(x => x.StartsWith(@"ZMI_WOOD_MILL_MULTIMACH_SUBDIR"));
                 // Reads the third tab-separated field with its quotes stripped. A matching line
                 // with fewer than three fields throws IndexOutOfRangeException.
                 if (vindex != -1) m_ZMI_WOOD_MILL_MULTIMACH_SUBDIR_ISO = lines[vindex].Split('\t')[2].Trim('"');
@@ -257,8 +256,7 @@ namespace NORVARIX
             if (IO.File.Exists(m_topzwoo_cfg))
             {
                 List<string> lines = IO.File.ReadAllLines(m_topzwoo_cfg).ToList<string>();
-                int vindex = -1;
-                vindex = lines.FindIndex(x => x.StartsWith(@"ZX_ZWOO_CAM_MPR_PATH"));
+                int vindex = lines.FindIndex(x => x.StartsWith(@"ZX_ZWOO_CAM_MPR_PATH"));
                 if (vindex != -1)
                 {
                     m_CNC_INTERFACE = "MPR";
