@@ -1,20 +1,10 @@
 #region Using directives
 
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Text;
-using System.Text.RegularExpressions;
-using System.Collections;
 using System.Windows.Forms;
 
-using Microsoft.Win32;
-
 using System.Runtime.InteropServices;
-
-using System.Globalization;
-using System.Linq;
-using NORVARIX.Properties;
 #endregion
 
 namespace NORVARIX
